@@ -703,7 +703,8 @@ public class NMenuManager : IMenuManager
                 yield break;
             // Alpha moves by (start - end) / time per second, e.g. 1 to 0 over 0.2 s drops by 5
             // per second; the last frame can overshoot the end value slightly.
-            col.a -= (((startAlpha - endAlpha) / timeToWait) * Time.deltaTime);
+            if (GameData.GameState != GameState.Pause)
+                col.a -= (((startAlpha - endAlpha) / timeToWait) * Time.deltaTime);
             go.GetComponent<tk2dSprite>().color = col;
             
             yield return new WaitForEndOfFrame();

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Achievements
+{
+    public static void AddProgressToAchievements(AchievementType type, int amount)
+    {
+        PlayerPrefs.SetInt("Achievement" + type, PlayerPrefs.GetInt("Achievement" + type) + amount);
+    }
+}

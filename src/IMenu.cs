@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public abstract class IMenu : MonoBehaviour
+{
+    // What the menu needs around it while it shows; set per menu in the scene.
+    public bool RequiresShadowBackground;
+    public bool RequiresPaintSplat;
+    public bool RequiresAudioFilter;
+    public bool ShouldPlayMusic;
+
+    public virtual void Show()
+    {
+        NGUITools.SetActive(gameObject.GetComponent<UIPanel>().gameObject, true);
+    }
+
+    public virtual void Hide()
+    {
+        NGUITools.SetActive(gameObject.GetComponent<UIPanel>().gameObject, false);
+    }
+
+    public bool IsPanelShowing()
+    {
+        return gameObject.GetComponent<UIPanel>().gameObject.activeSelf;
+    }
+
+    // Back goes down the stack; from the main menu that ends the game.
+    public virtual void OnBackButtonPressed()
+    {
+        NMenuManager.Manager.PopMenu();
+    }
+}

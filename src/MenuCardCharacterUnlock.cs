@@ -1,0 +1,9 @@
+public class MenuCardCharacterUnlock : IMenu
+{
+    public UILabel CharacterLabel;
+
+    public void SetCharacter(Tokens.TokenType character)
+    {
+        CharacterLabel.text = character.ToString();
+    }
+}

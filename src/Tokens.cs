@@ -1,0 +1,9 @@
+public class Tokens
+{
+    // The characters that cards unlock.
+    public enum TokenType
+    {
+        Santa,
+        Daredevil
+    }
+}
