@@ -10,17 +10,22 @@ public abstract class IMenu : MonoBehaviour
 
     public virtual void Show()
     {
-        NGUITools.SetActive(gameObject.GetComponent<UIPanel>().gameObject, true);
+        NGUITools.SetActive(PanelObject(), true);
     }
 
     public virtual void Hide()
     {
-        NGUITools.SetActive(gameObject.GetComponent<UIPanel>().gameObject, false);
+        NGUITools.SetActive(PanelObject(), false);
     }
 
     public bool IsPanelShowing()
     {
-        return gameObject.GetComponent<UIPanel>().gameObject.activeSelf;
+        return PanelObject().activeSelf;
+    }
+
+    GameObject PanelObject()
+    {
+        return gameObject.GetComponent<UIPanel>().gameObject;
     }
 
     // Back goes down the stack; from the main menu that ends the game.
