@@ -691,11 +691,10 @@ public class NMenuManager : IMenuManager
     /// </summary>
     IEnumerator TweenAlpha(GameObject go, float startAlpha, float endAlpha, float time, System.Action onComplete)
     {
-        float timeToWait = time;
         float t = 0;
         Color col = go.GetComponent<tk2dSprite>().color;
         col.a = startAlpha;
-        while (t < timeToWait)
+        while (t < time)
         {
             if (GameData.GameState != GameState.Pause)
                 t += Time.deltaTime;
@@ -704,7 +703,7 @@ public class NMenuManager : IMenuManager
             // Alpha moves by (start - end) / time per second, e.g. 1 to 0 over 0.2 s drops by 5
             // per second; the last frame can overshoot the end value slightly.
             if (GameData.GameState != GameState.Pause)
-                col.a -= (((startAlpha - endAlpha) / timeToWait) * Time.deltaTime);
+                col.a -= (((startAlpha - endAlpha) / time) * Time.deltaTime);
             go.GetComponent<tk2dSprite>().color = col;
             
             yield return new WaitForEndOfFrame();
