@@ -162,7 +162,7 @@ public class NMenuManager : IMenuManager
         {
             // Determine how much bigger the width is - 'target' height / width
             float targetSize = 1.6666666f;
-            float curSize = (float)Screen.height / (float)Screen.width;
+            float curSize = (float)Screen.height / Screen.width;
 
             // Scale splats to size
             Vector3 topscale = PaintSplatTop.scale;
